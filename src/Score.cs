@@ -127,6 +127,7 @@ public class Score : MonoBehaviour
         if (currentScore > highScore)
         {
             PlayerPrefs.SetInt("Highscore", currentScore);
+            highScore = currentScore;
             displayScoreManager.UpdateHighscore();
         }
     }
