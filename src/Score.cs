@@ -77,7 +77,7 @@ public class Score : MonoBehaviour
         {
             // Only a new highest point scores, so falling and climbing back earns nothing. Each
             // such frame adds scoringSpeed once, however far the player rose.
-            if ((player.transform.position.y > maxPositionOnY))
+            if (player.transform.position.y > maxPositionOnY)
             {
                 IncreaseScore();
                 maxPositionOnY = player.transform.position.y;
